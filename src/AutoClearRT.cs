@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[RequireComponent (typeof(Camera))]
+public class AutoClearRT : MonoBehaviour {
+	public bool NoClearAfterStart;
+	// Use this for initialization
+	void Start () {
+		GetComponent<Camera>().clearFlags = CameraClearFlags.SolidColor;
+	}
+	void OnPostRender()
+	{
+		if(!NoClearAfterStart)
+			GetComponent<Camera>().clearFlags = CameraClearFlags.Depth;
+	}
+}

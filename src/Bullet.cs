@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Bullet : MonoBehaviour {
+	
+	private float startTime;
+	// Use this for initialization
+	void Start () {
+		startTime = Time.realtimeSinceStartup;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Real time is used, so the bullet expires after 2 seconds even with timeScale at 0.
+		if (Time.realtimeSinceStartup - startTime < 2) {
+			transform.Translate(new Vector3(0,0,1)*0.8f*Time.deltaTime);
+		}
+		else
+			Destroy(gameObject);
+	}
+}
