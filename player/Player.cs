@@ -31,6 +31,7 @@ public static class Player {
 		Host.Setup(platform, width, height);
 		Scenes.Register();
 		Host.Load(scene);
+		Host.Step();
 		string line;
 		while (!Host.Quitted && (line = Console.ReadLine()) != null) {
 			Run(line);
@@ -87,7 +88,7 @@ public static class Player {
 				break;
 			case "load":
 				Application.LoadLevel(w[1]);
-				Host.Step();
+				Host.Step(2);
 				break;
 			case "quit":
 				Application.Quit();

@@ -91,10 +91,11 @@ public static class Scenes {
 		Add<BorderCollided>(camera);
 		Add<AutoClearRT>(camera);
 		Circle(camera, trigger: true);
-		Circle(Obj("border_left_trig", -11, 0), 1, true);
-		Circle(Obj("border_right_trig", 11, 0), 1, true);
-		Circle(Obj("border_top_trig", 0, 7), 1, true);
-		Circle(Obj("border_bot_l_trig", 0, -7), 1, true);
+		// Large circles whose near edges are the level's edges, x -11 to 11, y -7 to 7.
+		Circle(Obj("border_left_trig", -61, 0), 50, true);
+		Circle(Obj("border_right_trig", 61, 0), 50, true);
+		Circle(Obj("border_top_trig", 0, 57), 50, true);
+		Circle(Obj("border_bot_l_trig", 0, -57), 50, true);
 		GameObject sceneManager = Obj("SceneManager", 0, 0, "SceneManager"), gameController = Obj("GameController", 0, 0, "GameController");
 		var groups = new[] { Obj("WPGroup1_" + n + "_1", -7, 3.5f), Obj("WPGroup1_" + n + "_2", 0, 4.5f), Obj("WPGroup1_" + n + "_3", 7, 3.5f) };
 		GameObject worm = Host.Prefab("Worm"), scorePlus = Host.Prefab("ScorePlus"), miss = Host.Prefab("Miss"), bite = Host.Prefab("Bite"), web = Host.Prefab("Web");
@@ -177,7 +178,7 @@ public static class Scenes {
 		Add<ParticleSystem>(fireflies).SetParticles(new[] { new ParticleSystem.Particle { position = new Vector3(-1, -4.5f, 0) }, new ParticleSystem.Particle { position = new Vector3(8.5f, 0, 0) } }, 2);
 		Add<FireflyFog>(fireflies, f => { f.FogOfWarPlane = fog.transform; f.FogOfWarPlaneBlack = fogBlack.transform; f.InsightMask = fireflyMask; });
 		fireflyMask.tag = "insight_mask";
-		fireflyMask.transform.position = new Vector3(0, -10, 0);
+		fireflyMask.transform.position = new Vector3(3, -5.5f, 0);
 		Circle(fireflyMask, trigger: true);
 		Path(ladyBugPath, -1, 0.5f, 1, 0.5f, 1, -1);
 		Add<AI_WayPoint>(ladyBugPath, a => { a.NPC = ladyBug; a.wpGroup = ladyBugPath; a.patrolSpeed = 5; });

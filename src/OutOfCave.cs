@@ -128,7 +128,7 @@ public class OutOfCave : MonoBehaviour {
 			else if(col.transform.gameObject.name == "HelpBtnPos")
 			{
 				openSubMenu = true;
-				GameObject.Find ("AboutScreenPos").GetComponent<Animator>().SetTrigger("show");
+				GameObject.Find ("HelpScreenPos").GetComponent<Animator>().SetTrigger("show");
 			}
 			else if(col.transform.gameObject.name == "QuitBtnPos")
 			{
@@ -138,7 +138,7 @@ public class OutOfCave : MonoBehaviour {
 			else if(col.transform.gameObject.name == "AboutBtnPos")
 			{
 				openSubMenu = true;
-				GameObject.Find ("HelpScreenPos").GetComponent<Animator>().SetTrigger("show");
+				GameObject.Find ("AboutScreenPos").GetComponent<Animator>().SetTrigger("show");
 			}
 			else if(col.transform.gameObject.name == "HitZoneHelpScreen")
 			{

@@ -66,7 +66,7 @@ public abstract class Game : IDisposable {
 						stream.Write(reply, 0, reply.Length);
 					}
 				}
-			} catch (SocketException) {
+			} catch (Exception) {
 			}
 		}) { IsBackground = true }.Start();
 		WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);

@@ -31,6 +31,7 @@ namespace UnityEngine {
 			Screen.width = width;
 			Screen.height = height;
 			Time.timeScale = 1;
+			Time.time = Time.realtimeSinceStartup = 0;
 			Quitted = false;
 			pendingLoad = null;
 		}
