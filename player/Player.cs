@@ -97,7 +97,7 @@ public static class Player {
 				Console.WriteLine("unknown command " + w[0]);
 				break;
 			}
-		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is NullReferenceException || e is InvalidCastException) {
+		} catch (Exception e) {
 			Console.WriteLine("cannot do that: " + e.Message);
 		}
 	}

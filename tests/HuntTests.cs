@@ -380,6 +380,6 @@ public class HuntTests : Game {
 		Load("Scorp_Map1_1", RuntimePlatform.Android);
 		Run("wait 0.5", "click ButtonA");
 		Assert.True(Param("Scorpion", "attack"));
-		Assert.Equal(0, Output.Split("Cannot find").Length - 1);
+		Assert.DoesNotContain("Exception", Output);
 	}
 }

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine {
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
+	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3 }
 
 	// Orthographic, looking along +z, with its view 2 * orthographicSize world units high.
 	public class Camera : Behaviour {

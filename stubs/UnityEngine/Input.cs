@@ -9,7 +9,7 @@ using System.Linq;
 namespace UnityEngine {
 	public enum KeyCode { A, S, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended, Canceled }
 
 	public struct Touch {
 		public TouchPhase phase;
@@ -65,7 +65,7 @@ namespace UnityEngine {
 		public static int height { get; internal set; } = 480;
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, WP8Player }
+	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android, WP8Player }
 
 	public static class Application {
 		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
