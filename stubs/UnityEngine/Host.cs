@@ -119,7 +119,20 @@ namespace UnityEngine {
 			return list;
 		}
 
+		// Sends the message to each active, enabled behaviour of the scene that is still so and
+		// meets the condition.
+		static void Broadcast(string message, Predicate<Behaviour> when) {
+			foreach (Behaviour b in Live()) {
+				if (b.live && when(b)) {
+					b.Call(message);
+				}
+			}
+		}
+
 		static void Remove(GameObject go) {
+			if (go.destroyed) {
+				return;
+			}
 			foreach (Transform child in go.transform) {
 				Remove(child.gameObject);
 			}
@@ -162,22 +175,10 @@ namespace UnityEngine {
 						Send(hit.gameObject, "OnMouseDown");
 					}
 				}
-				foreach (Behaviour b in Live()) {
-					if (b.started && b.live) {
-						b.Call("Update");
-					}
-				}
+				Broadcast("Update", b => b.started);
 				drawn.Clear();
-				foreach (Behaviour b in Live()) {
-					if (b.started) {
-						b.Call("OnGUI");
-					}
-				}
-				foreach (Behaviour b in Live()) {
-					if (b.started && b.GetComponent<Camera>() != null) {
-						b.Call("OnPostRender");
-					}
-				}
+				Broadcast("OnGUI", b => b.started);
+				Broadcast("OnPostRender", b => b.started && b.GetComponent<Camera>() != null);
 				foreach (Object o in destroying.ToArray()) {
 					if (o is GameObject go && !go.destroyed) {
 						Remove(go);
@@ -232,9 +233,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Quit() {
-			foreach (Behaviour b in Live()) {
-				b.Call("OnApplicationQuit");
-			}
+			Broadcast("OnApplicationQuit", b => true);
 			PlayerPrefs.Save();
 			Quitted = true;
 		}
