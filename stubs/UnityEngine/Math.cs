@@ -141,6 +141,8 @@ namespace UnityEngine {
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
+
+		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Rect {
