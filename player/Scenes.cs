@@ -110,8 +110,9 @@ public static class Scenes {
 		}
 		GameObject timeCnt = Obj("TimeCnt");
 		foreach (string result in new[] { "WinAnim", "LoseAnim", "PauseAnim" }) {
-			Add<ResultScreen>(Obj(result));
-			Add<Animator>(Host.Find(result));
+			GameObject screen = Obj(result);
+			Add<ResultScreen>(screen);
+			Add<Animator>(screen);
 		}
 		Add<Animator>(Obj("CongratAnim"));
 		string[] buttons = { "Resume", "Home", "Quit_yes", "Quit_no", "Minimap_frame", "shareBtn", "Back" };
