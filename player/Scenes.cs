@@ -119,7 +119,7 @@ public static class Scenes {
 		for (int i = 0; i < buttons.Length; i++) {
 			Circle(Obj(buttons[i], i - 3, 2, parent: camera), 0.4f);
 		}
-		GameObject joystick = Obj("Move_Turn_Joystick", -3, -1.8f), buttonA = Obj("ButtonA", 3, -1.8f), exit = Obj("ExitBtn", -2, -1.8f);
+		GameObject joystick = Obj("Move_Turn_Joystick", -3, -1.8f, parent: camera), buttonA = Obj("ButtonA", 3, -1.8f, parent: camera), exit = Obj("ExitBtn", -2, -1.8f, parent: camera);
 		Circle(Obj("border_win", 9, 5), trigger: true);
 		Add<AdmobVNTIS_Interstitial>(Obj("AdmobVNTISInterstitialObject"));
 		Add<AdmobMIRETRA_Interstitial>(Obj("AdmobMIRETRAInterstitialObject"));

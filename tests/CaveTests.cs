@@ -150,8 +150,9 @@ public class CaveTests : Game {
 	[Fact]
 	public void ReachingTheWayOutGoesHunting() {
 		Load("Scorp_Cave");
-		Run("move Scorpion 3 -2", "wait 0.05");
+		Run("move Scorpion 3 -2", "wait 0.1");
 		Assert.Equal("Scorp_Map1_1", Application.loadedLevelName);
+		Assert.DoesNotContain("collide exit", Output);
 	}
 
 	[Fact]

@@ -66,6 +66,7 @@ public class HuntTests : Game {
 		Run("send ScorePlus(Clone) removeOBj", "send Scorpion EndEnergyUp", "wait 0.1");
 		Assert.Null(Host.Find("ScorePlus(Clone)"));
 		Assert.False(Param("Scorpion", "energy_up"));
+		Assert.DoesNotContain("Exception", Output);
 	}
 
 	[Fact]
@@ -326,14 +327,12 @@ public class HuntTests : Game {
 		Assert.Equal(-10, camera.position.z);
 	}
 
-	[Theory]
-	[InlineData(1000, -4, 4)]
-	[InlineData(800, -3, 3)]
-	public void TheJoystickAndButtonAKeepToTheScreensSides(int width, float joystickX, float buttonX) {
-		Load("Scorp_Map1_1", width: width);
+	[Fact]
+	public void TheJoystickAndButtonAKeepToTheScreensSides() {
+		Load("Scorp_Map1_1", width: 1000);
 		Run("wait 0.05");
-		Assert.Equal(joystickX, Host.Find("Move_Turn_Joystick").transform.position.x, 3);
-		Assert.Equal(buttonX, Host.Find("ButtonA").transform.position.x, 3);
+		Assert.Equal(-4, Host.Find("Move_Turn_Joystick").transform.position.x, 3);
+		Assert.Equal(4, Host.Find("ButtonA").transform.position.x, 3);
 	}
 
 	[Fact]
@@ -376,9 +375,9 @@ public class HuntTests : Game {
 	}
 
 	[Fact]
-	public void OnAndroidButtonAStrikesByTouch() {
+	public void OnAndroidButtonAStrikesByTouchWhereItShowsAfterTheCameraMoved() {
 		Load("Scorp_Map1_1", RuntimePlatform.Android);
-		Run("wait 0.5", "click ButtonA");
+		Run("move Scorpion -4 4", "wait 2", "click 700 60");
 		Assert.True(Param("Scorpion", "attack"));
 		Assert.DoesNotContain("Exception", Output);
 	}

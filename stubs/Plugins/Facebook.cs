@@ -7,7 +7,6 @@ public delegate void InitDelegate();
 public delegate void HideUnityDelegate(bool isGameShown);
 
 public class FBResult {
-	public string Text;
 }
 
 public class FB {
@@ -26,7 +25,7 @@ public class FB {
 		IsLoggedIn = true;
 		Debug.Log("FB: logged in, scope " + scope + (facebook != null ? ", through " + facebook.GetType().Name : ""));
 		if (callback != null) {
-			callback(new FBResult { Text = scope });
+			callback(new FBResult());
 		}
 	}
 
@@ -52,14 +51,14 @@ namespace Facebook {
 	public class IOSFacebook : MonoBehaviour, IFacebook {
 	}
 
-	public enum IfNotExist { AddNew, ReturnNull }
+	public enum IfNotExist { AddNew }
 
 	// Finds or adds components on the one GameObject that holds the plug-in.
 	public class FBComponentFactory {
 		public static T GetComponent<T>(IfNotExist ifNotExist) where T : MonoBehaviour, new() {
 			GameObject plugin = GameObject.Find("FacebookPlugin") ?? new GameObject("FacebookPlugin");
 			T component = plugin.GetComponent<T>();
-			return component == null && ifNotExist == IfNotExist.AddNew ? plugin.AddComponent<T>() : component;
+			return component == null ? plugin.AddComponent<T>() : component;
 		}
 	}
 }

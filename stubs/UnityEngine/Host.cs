@@ -109,7 +109,7 @@ namespace UnityEngine {
 
 		static List<Behaviour> Live(GameObject only = null) {
 			var list = new List<Behaviour>();
-			foreach (GameObject go in only == null ? scene.ToArray() : new[] { only }) {
+			foreach (GameObject go in (object)only == null ? scene.ToArray() : new[] { only }) {
 				foreach (Component c in go.components) {
 					if (c is Behaviour b && b.live) {
 						list.Add(b);

@@ -18,8 +18,6 @@ namespace UnityEngine {
 	}
 
 	public class Collision2D {
-		public GameObject gameObject;
-		public Collider2D collider;
 	}
 
 	public class Rigidbody2D : Component {
@@ -87,7 +85,7 @@ namespace UnityEngine {
 				Contact(pair.Item1, pair.Item2, contacts.Contains(pair) ? "Stay2D" : "Enter2D");
 			}
 			foreach (var pair in contacts) {
-				if (!now.Contains(pair)) {
+				if (!now.Contains(pair) && !pair.Item1.destroyed && !pair.Item2.destroyed) {
 					Contact(pair.Item1, pair.Item2, "Exit2D");
 				}
 			}
@@ -99,8 +97,8 @@ namespace UnityEngine {
 				Host.Send(a.gameObject, "OnTrigger" + phase, b);
 				Host.Send(b.gameObject, "OnTrigger" + phase, a);
 			} else {
-				Host.Send(a.gameObject, "OnCollision" + phase, new Collision2D { gameObject = b.gameObject, collider = b });
-				Host.Send(b.gameObject, "OnCollision" + phase, new Collision2D { gameObject = a.gameObject, collider = a });
+				Host.Send(a.gameObject, "OnCollision" + phase, new Collision2D());
+				Host.Send(b.gameObject, "OnCollision" + phase, new Collision2D());
 			}
 		}
 	}
