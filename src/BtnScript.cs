@@ -33,7 +33,7 @@ public class BtnScript : MonoBehaviour {
 					else if(Input.GetTouch(i).phase == TouchPhase.Canceled ||
 					        Input.GetTouch(i).phase == TouchPhase.Ended )
 					{
-						checkTouchReleased(Input.mousePosition);
+						checkTouchReleased(Input.GetTouch(i).position);
 					}
 				}
 			}	

@@ -43,7 +43,7 @@ public class FireflyFog : MonoBehaviour
 
         s_posScreenLength = particles.Length;
 
-		for (int i = 0; i < particles.Length; i++) 
+		for (int i = 0; i < particles.Length && insightMaskObj[i] != null; i++) 
 		{
 			Vector3 wtsPos = particles[i].position;
 

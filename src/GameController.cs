@@ -111,6 +111,7 @@ public class GameController : MonoBehaviour
 				return;
 
 			WayPointHad[numWay] = 1;
+			WormDisappear = 0;
 			currentWorm += MAX_WORM;
 			currentWPGroup[numWay - 1].SetActive(true);
 		}

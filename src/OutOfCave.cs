@@ -67,7 +67,7 @@ public class OutOfCave : MonoBehaviour {
 						checkTouch(Input.GetTouch(i).position);
 					}
 					else if ( Input.GetTouch(i).phase == TouchPhase.Canceled || Input.GetTouch(i).phase == TouchPhase.Ended) {
-						checkTouchReleased(Input.mousePosition);
+						checkTouchReleased(Input.GetTouch(i).position);
 					}
 				}
 			}

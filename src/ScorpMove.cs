@@ -547,6 +547,11 @@ public class ScorpMove : MonoBehaviour {
         isWormDeath = false;
     }
 
+    void OnDestroy()
+    {
+        GameController.OnWormGone -= ResetWormStatus;
+    }
+
 	public void decHealthSpiderAtk()
 	{
 		HP_bar.incHP ((int)SpiderBite_pt);

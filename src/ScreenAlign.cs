@@ -33,6 +33,8 @@ public class ScreenAlign : MonoBehaviour {
 		float actualMove = 1f;
 		if(alignHori==AlignHorizone.Left)
 			actualMove*=-1;
+		else if(alignHori==AlignHorizone.None)
+			actualMove=0;
 		Vector3 screenPos = new Vector3(0,0,0);
 		
 		Vector3 screenLocation =  Camera.main.WorldToScreenPoint(screenPos);

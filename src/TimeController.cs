@@ -21,7 +21,7 @@ public class TimeController : MonoBehaviour {
 		curTime -= Time.deltaTime;
 		if( timeCnt <= 0 ) {
 			timeCnt = MaxTimeCnt;
-			lastTimeSec = timeCnt;
+			lastTimeSec = curTime;
 
 			// At zero the countdown restarts from MaxTimeCnt and the lose screen is shown.
 			GameObject.Find("LoseAnim").GetComponent<ResultScreen>().failCall();

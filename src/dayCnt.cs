@@ -66,7 +66,7 @@ public class dayCnt : MonoBehaviour {
 
 		}
 
-		timeCnt = PlayerPrefs.GetFloat("TimeCnt");
+		timeCnt = PlayerPrefs.GetFloat("TimeCnt", timeCnt);
 		Debug.Log (" time count " + timeCnt);
 		Debug.Log(" offset time " + timeDifference.TotalSeconds);
 		if( savedIsDay == 0) {
@@ -159,12 +159,13 @@ public class dayCnt : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stores the timestamp that Start measures time away from. TimeCnt is written only on quit.
+	/// Stores the timestamp that Start measures time away from, with the count that it resumes from.
 	/// </summary>
 	public void SaveData(){ // Save data here
 		PlayerPrefs.SetInt ("IsDay", 1);
 		PlayerPrefs.SetFloat ("LastTime", Time.time);
 		PlayerPrefs.SetString("sysString", System.DateTime.Now.ToBinary().ToString());
+		PlayerPrefs.SetFloat("TimeCnt", timeCnt);
 		PlayerPrefs.Save();
 	}
 

@@ -9,17 +9,23 @@ public class CaveTests : Game {
 		PlayerPrefs.SetString("sysString", DateTime.Now.ToBinary().ToString());
 	}
 
+	// At night: a count that had run out at the last quit.
+	static void Night() {
+		Day(0);
+	}
+
 	static bool Active(string name) {
 		return Host.Find(name).activeSelf;
 	}
 
 	[Fact]
-	public void WithNoPrefsItIsNightAtOnceAndTheCountRestarts() {
+	public void WithNoSavedCountItIsDayWithTheFullCountAndNoSkipIsGiven() {
+		PlayerPrefs.SetInt("SkipCount", 2);
 		Load("Scorp_Cave");
-		Assert.True(Active("HuntBtn"));
-		Assert.False(Active("WaitBtn"));
-		Assert.True(Param("BG", "transNight"));
+		Assert.True(Active("WaitBtn"));
+		Assert.False(Active("HuntBtn"));
 		Assert.InRange(Get<dayCnt>("DayCnt").timeCnt, 239.9f, 240);
+		Assert.Equal("2", Text("SkipCnt"));
 	}
 
 	[Fact]
@@ -34,6 +40,7 @@ public class CaveTests : Game {
 		Assert.Equal("01:04", Text("DayCnt"));
 		Assert.Equal(1, PlayerPrefs.GetInt("IsDay"));
 		Assert.True(PlayerPrefs.HasKey("sysString"));
+		Assert.InRange(PlayerPrefs.GetFloat("TimeCnt"), 64, 65);
 		Get<dayCnt>("DayCnt").timeCnt = 0;
 		Host.Step();
 		Assert.True(Active("HuntBtn"));
@@ -44,6 +51,7 @@ public class CaveTests : Game {
 	[Fact]
 	public void AtNightEachRunOutOfTheCountAddsASkip() {
 		PlayerPrefs.SetInt("SkipCount", 2);
+		Night();
 		Load("Scorp_Cave");
 		Assert.Equal("3", Text("SkipCnt"));
 		Get<dayCnt>("DayCnt").timeCnt = 0;
@@ -137,6 +145,7 @@ public class CaveTests : Game {
 	[Fact]
 	public void HuntingAtNightHidesTheBannerLoadsTheLevelShownAndSavesTheDay() {
 		PlayerPrefs.SetInt("LevelUnlock", 3);
+		Night();
 		Load("Scorp_Cave");
 		Assert.Contains("AdMob banner: shown", Output);
 		Run("click PreviousBtn", "click HuntBtn");
@@ -193,6 +202,7 @@ public class CaveTests : Game {
 
 	[Fact]
 	public void TheHuntButtonAnimatesOnPressAndEveryRelease() {
+		Night();
 		Load("Scorp_Cave");
 		Animator button = Get<Animator>("HuntBtn");
 		Run("click 0 0");
@@ -205,6 +215,7 @@ public class CaveTests : Game {
 
 	[Fact]
 	public void OnAndroidTheCaveWorksByTouchOnceFacebookIsReady() {
+		Night();
 		Load("Scorp_Cave", RuntimePlatform.Android);
 		Assert.True(Get<OutOfCave>("Scorpion").enabled);
 		Run("click HelpBtnPos");

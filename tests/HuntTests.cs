@@ -51,6 +51,18 @@ public class HuntTests : Game {
 	}
 
 	[Fact]
+	public void AfterAPathOpensTheWormsGoneAreCountedAnew() {
+		Load("Scorp_Map1_5");
+		GameController controller = Get<GameController>("GameController");
+		controller.WormLeftWhenNewLease = 2;
+		controller.decreaseWorm(1);
+		controller.decreaseWorm(1);
+		Assert.Equal(2, Paths(5).Count(go => go.activeSelf));
+		controller.decreaseWorm(1);
+		Assert.Equal(2, Paths(5).Count(go => go.activeSelf));
+	}
+
+	[Fact]
 	public void AWormStruckInTimeDiesAndItsScoreHeals() {
 		Load("Scorp_Map1_1");
 		Run("wait 0.5", "set Worm(Clone) WormController.speed 0");
@@ -201,6 +213,9 @@ public class HuntTests : Game {
 		GameObject[] masks = Host.Objects.Where(go => go.name == "FireflyMask(Clone)").ToArray();
 		Assert.Equal(new[] { 1.5f, 1f }, masks.Select(m => m.GetComponent<CircleCollider2D>().radius));
 		Assert.Equal(-4.5f, masks[0].transform.position.y);
+		Get<ParticleSystem>("Fireflies").SetParticles(new ParticleSystem.Particle[3], 3);
+		Run("wait 0.1");
+		Assert.DoesNotContain("Exception", Output);
 	}
 
 	[Fact]
@@ -208,7 +223,7 @@ public class HuntTests : Game {
 		Load("Scorp_Map1_1", width: 1600);
 		Health.CurHealth = 50;
 		Run("wait 1.1");
-		Assert.Equal(new[] { "Box (x:20, y:10, width:400, height:20) \"\"", "DrawTexture (x:20, y:10, width:196, height:20) ", "Box (x:20, y:13, width:800, height:20) \"49/100\"" }, Host.Drawn);
+		Assert.Equal(new[] { "Box (x:20, y:10, width:400, height:20) \"\"", "DrawTexture (x:20, y:10, width:196, height:20) ", "Box (x:20, y:13, width:400, height:20) \"49/100\"" }, Host.Drawn);
 		Health.CurHealth = 150;
 		Host.Step();
 		Assert.Equal(100, Health.CurHealth);
