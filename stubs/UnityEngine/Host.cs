@@ -180,7 +180,7 @@ namespace UnityEngine {
 				Broadcast("OnGUI", b => b.started);
 				Broadcast("OnPostRender", b => b.started && b.GetComponent<Camera>() != null);
 				foreach (Object o in destroying.ToArray()) {
-					if (o is GameObject go && !go.destroyed) {
+					if (o is GameObject go) {
 						Remove(go);
 					} else if (o is Component c && !c.destroyed) {
 						Kill(c);
