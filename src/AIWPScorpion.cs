@@ -78,10 +78,10 @@ public class AIWPScorpion : MonoBehaviour
 
         Vector3 destPosition = ((Transform)gs[currentWaypoint]).position;
         destPosition.z = NPC.transform.position.z;
-        Vector3 doigtin = destPosition - NPC.transform.position;
+        Vector3 toDestination = destPosition - NPC.transform.position;
 
         //direction and distance of next position.
-        if (doigtin.magnitude < 0.2f)
+        if (toDestination.magnitude < 0.2f)
         {
             //reached
             if (curTime == 0)
@@ -111,11 +111,11 @@ public class AIWPScorpion : MonoBehaviour
         }
         else
         {
-            NPC.transform.up = doigtin;
+            NPC.transform.up = toDestination;
 
             // Fixed step per frame, not scaled by deltaTime: patrolSpeed 30 moves 0.03 units each
             // frame.
-            NPC.transform.position = NPC.transform.position + (doigtin.normalized * (patrolSpeed * 0.001f));
+            NPC.transform.position = NPC.transform.position + (toDestination.normalized * (patrolSpeed * 0.001f));
             NPC.GetComponent<Animator>().SetBool("move", true);
         }
     }

@@ -78,10 +78,10 @@ public class AI_WayPoint : MonoBehaviour
 
         Vector3 destPosition = ((Transform)gs[currentWaypoint]).position;
         destPosition.z = NPC.transform.position.z; //otherwise, due to destPosition being below transform.position if calc'ed directly (since z = -1 and z = 0, giving X, +Y, -Z).
-        Vector3 doigtin = destPosition - NPC.transform.position;
+        Vector3 toDestination = destPosition - NPC.transform.position;
 
         //direction and distance of next position.
-        if (doigtin.magnitude < 0.2f)
+        if (toDestination.magnitude < 0.2f)
         {
             //reached
             if (curTime == 0)
@@ -100,10 +100,10 @@ public class AI_WayPoint : MonoBehaviour
         }
         else
         {
-            NPC.transform.up = doigtin;
+            NPC.transform.up = toDestination;
 
             // A push, not a move: the resulting speed depends on the Rigidbody2D's mass and drag.
-            NPC.GetComponent<Rigidbody2D>().AddForce(doigtin.normalized * patrolSpeed);
+            NPC.GetComponent<Rigidbody2D>().AddForce(toDestination.normalized * patrolSpeed);
         }
     }
 }

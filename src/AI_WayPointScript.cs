@@ -107,10 +107,10 @@ public class AI_WayPointScript : MonoBehaviour
         Vector3 destPosition = ((Transform)gs[currentWaypoint]).position;
         // Both positions then share z, so distance and facing depend only on x and y.
         destPosition.z = NPC.transform.position.z; //otherwise, due to destPosition being below transform.position if calc'ed directly (since z = -1 and z = 0, giving X, +Y, -Z).
-        Vector3 doigtin = destPosition - NPC.transform.position;
+        Vector3 toDestination = destPosition - NPC.transform.position;
 
         //direction and distance of next position.
-        if (doigtin.magnitude < 0.2f)
+        if (toDestination.magnitude < 0.2f)
         {
             //reached
             if (curTime == 0)
@@ -135,11 +135,11 @@ public class AI_WayPointScript : MonoBehaviour
         }
         else
         {
-            NPC.transform.up = doigtin;
+            NPC.transform.up = toDestination;
 
             // Not scaled by Time.deltaTime: patrolSpeed 3 gives 0.003 units per frame, so speed
             // follows frame rate.
-            NPC.transform.position = NPC.transform.position + (doigtin.normalized * (patrolSpeed * 0.001f));
+            NPC.transform.position = NPC.transform.position + (toDestination.normalized * (patrolSpeed * 0.001f));
         }
     }
 }
