@@ -13,7 +13,7 @@ public class Bullet : MonoBehaviour {
 		
 		// Real time is used, so the bullet expires after 2 seconds even with timeScale at 0.
 		if (Time.realtimeSinceStartup - startTime < 2) {
-			transform.Translate(new Vector3(0,0,1)*0.8f*Time.deltaTime);
+			transform.Translate(Vector3.forward*0.8f*Time.deltaTime);
 		}
 		else
 			Destroy(gameObject);

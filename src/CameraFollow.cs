@@ -58,7 +58,7 @@ public class CameraFollow : MonoBehaviour {
 
 			cameraFollow.transform.position = myVector;
 			// Rotation is forced to identity every frame.
-			cameraFollow.transform.rotation = new Quaternion( 0, 0, 0, 1 );
+			cameraFollow.transform.rotation = Quaternion.identity;
 			
 			
 		}
