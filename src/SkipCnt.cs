@@ -14,7 +14,6 @@ public class SkipCnt : MonoBehaviour
 	private dayCnt dayCnt;
 	// Use this for initialization
 	void Start () {
-		int isDay = PlayerPrefs.GetInt("IsDay");
 		if( PlayerPrefs.HasKey("SkipCount")){
 			skipCount = PlayerPrefs.GetInt("SkipCount");
 		}else{

@@ -48,10 +48,6 @@ public class dayCnt : MonoBehaviour {
 		// With no saved "sysString" the default is now, so the time away is zero on a first run.
 		long storedTimeValue = System.Convert.ToInt64( PlayerPrefs.GetString("sysString", System.DateTime.Now.ToBinary().ToString()));
 		Debug.Log ("sysString " + PlayerPrefs.GetString("sysString"));
-		long currentTimeLong = System.DateTime.Now.ToBinary();
-
-		long diff = storedTimeValue - currentTimeLong;
-
 
 		// Real time elapsed since the last save or quit.
 		System.TimeSpan timeDifference = System.DateTime.Now - System.DateTime.FromBinary(storedTimeValue);

@@ -49,7 +49,7 @@ public class health : MonoBehaviour {
 		
 		GUI.Box (new Rect(posX*screenWidthRatio , posY*screenHeightRatio , curWidth , HealthBarHeight *screenHeightRatio) ,"" , PlayercurhealthplaceH_full);
 		GUI.DrawTexture (new Rect(posX*screenWidthRatio , posY*screenHeightRatio , trueWidth , HealthBarHeight *screenHeightRatio) , health_img);
-		GUI.Box (new Rect(posX*screenWidthRatio , (posY+3)*screenHeightRatio , curWidth , (float)HealthBarHeight ) , "" + CurHealth + "/" + MaxHealth , Playercurhealthtext);
+		GUI.Box (new Rect(posX*screenWidthRatio , (posY+3)*screenHeightRatio , curWidth , HealthBarHeight ) , "" + CurHealth + "/" + MaxHealth , Playercurhealthtext);
 	}
 	
 	//Method to adjust the health bars

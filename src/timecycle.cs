@@ -61,8 +61,6 @@ public class timecycle : MonoBehaviour {
 		if(isDay){
 			zVal += 180;
 		}
-		Quaternion newRot= transform.rotation;
-		newRot= Quaternion.Euler(new Vector3(0, 0, -zVal));
-		transform.rotation = newRot;
+		transform.rotation = Quaternion.Euler(new Vector3(0, 0, -zVal));
 	}
 }
